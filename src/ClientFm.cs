@@ -1,5 +1,6 @@
 using Galdalia.PublishWF.Biz;
 using Galdalia.PublishWF.Common;
+using Extensions = Galdalia.PublishWF.Common.Extensions;
 using Microsoft.Web.Administration;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

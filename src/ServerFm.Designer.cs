@@ -60,6 +60,7 @@ namespace Galdalia.PublishWF
             this.labClear.Size = new System.Drawing.Size(29, 12);
             this.labClear.TabIndex = 18;
             this.labClear.Text = "清除";
+            this.labClear.Click += new System.EventHandler(this.labClear_Click);
             // 
             // label1
             // 

@@ -91,6 +91,11 @@ namespace Galdalia.PublishWF
                 listBoxFileMsg.Items.Insert(0, string.Format("{0}->{1}", DateTime.Now.ToStr("yyyy-MM-dd HH:mm:ss"), msg));
             }
         }
+        private void labClear_Click(object sender, EventArgs e)
+        {
+            listBoxFileMsg.Items.Clear();
+        }
+
         private void ServerFm_FormClosing(object sender, FormClosingEventArgs e)
         {
             DialogResult result = MessageBox.Show("你确定要关闭吗！", "提示信息", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
