@@ -1,7 +1,9 @@
 using Galdalia.PublishWF.Biz;
+using System;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -160,7 +162,8 @@ namespace Galdalia.PublishWF.Tests
             {
                 ListBox list = TestUtil.Get<ListBox>(form, "listBoxFileMsg");
                 list.Items.Add("msg");
-                TestUtil.Call(form, "labClear_Click", null, null);
+                // Through the label's Click event, as the window wires it.
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(TestUtil.Get<Label>(form, "labClear"), new object[] { EventArgs.Empty });
                 Assert.Empty(list.Items);
             }
         }
