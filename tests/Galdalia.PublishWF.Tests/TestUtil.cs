@@ -73,7 +73,7 @@ namespace Galdalia.PublishWF.Tests
                     if (Items(listBox).Any(m => m.Contains(text)))
                         return;
                 }
-                catch (InvalidOperationException)
+                catch (Exception)
                 {
                 }
                 Thread.Sleep(100);
