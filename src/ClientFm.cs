@@ -68,9 +68,21 @@ namespace Galdalia.PublishWF
                 string[] strsitearr = Extensions.ToStr(item, "").Split(':');
                 string sitename = strsitearr[1];
                 string strResult = HttpSiteHelper.DoGet("site/GetPublicFileDir", $"sitename={sitename}", 500000);
-                // A blank or unparsable reply makes publicsitedir null and the next line throws;
-                // SendFile has no try/catch, so the error reaches the button click handler.
-                PublicFileDirDto publicsitedir = JsonConvert.DeserializeObject<PublicFileDirDto>(strResult);
+                // A blank reply (the service failed or no longer knows the site) or an unparsable
+                // one leaves publicsitedir null; that site is reported and skipped.
+                PublicFileDirDto publicsitedir = null;
+                try
+                {
+                    publicsitedir = JsonConvert.DeserializeObject<PublicFileDirDto>(strResult);
+                }
+                catch (JsonException)
+                {
+                }
+                if (publicsitedir == null)
+                {
+                    this.AddMsg("获取站点【" + sitename + "】发布信息失败");
+                    continue;
+                }
                 //压缩文件名
                 string compressfilename = publicsitedir.CompressName;
                 //需要压缩的文件路径

@@ -67,7 +67,8 @@ namespace Galdalia.PublishWF.Tests
         {
             TestUtil.ResetDb();
             string root = TestUtil.NewDir();
-            string[] dirs = WriteSites(root, "a.site", "b.site");
+            // gone.site is listed, then dropped by the service before 发布.
+            WriteSites(root, "gone.site", "a.site", "b.site");
             string msg = "";
             foreach (string name in new[] { "a.site", "b.site" })
                 new DBLiteBiz().SaveSite(new siteinfo { sitename = name, targetdir = Path.Combine(root, name + "-target") }, ref msg);
@@ -79,6 +80,7 @@ namespace Galdalia.PublishWF.Tests
             {
                 ClientFm form = LoadedClient();
                 TestUtil.Get<CheckBox>(form, "chkallsite").Checked = true;
+                string[] dirs = WriteSites(root, "a.site", "b.site");
                 TestUtil.Call(form, "button1_Click", null, null);
                 TestUtil.WaitForMsg(receiverMsg, "站点【a.site】发布成功");
                 TestUtil.WaitForMsg(receiverMsg, "站点【b.site】发布成功");
@@ -89,6 +91,7 @@ namespace Galdalia.PublishWF.Tests
                     Assert.Equal(new[] { "index.html" }, Directory.GetFileSystemEntries(dir.TrimEnd(Path.DirectorySeparatorChar) + "-target").Select(Path.GetFileName));
                 }
                 string[] sent = TestUtil.Items(TestUtil.Get<ListBox>(form, "listBoxFileMsg"));
+                Assert.Contains(sent, m => m.Contains("获取站点【gone.site】发布信息失败"));
                 Assert.Contains(sent, m => m.Contains("正在发送文件【a.site.zip】到127.0.0.1:9000"));
                 Assert.Contains(sent, m => m.Contains("正在发送文件【b.site.zip】到127.0.0.1:9000"));
                 Assert.Equal(2, sent.Count(m => m.Contains("发送文件耗时")));
