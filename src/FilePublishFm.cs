@@ -3,6 +3,7 @@ using Newtonsoft.Json.Linq;
 using Galdalia.PublishWF.Common;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
 using System.Runtime.InteropServices;
@@ -55,8 +56,10 @@ namespace Galdalia.PublishWF
         {
             btnSendFile.Text = "正在发送文件....";
             // Sending runs on a worker thread so compressing and uploading do not block the UI
-            // thread.
-            Thread threadSend = new Thread(SendFile);
+            // thread. The button stays disabled until that thread ends, so a second click cannot
+            // start another send of the same archives.
+            btnSendFile.Enabled = false;
+            Thread threadSend = new Thread(() => { SendFile(); BeginInvoke((Action)(() => btnSendFile.Enabled = true)); });
             threadSend.Start();
             btnSendFile.Text = "发送文件";
         }
@@ -165,7 +168,16 @@ namespace Galdalia.PublishWF
                 List<string> headkeys = new List<string>();
                 DateTime allstartTime = DateTime.Now;
                 AddMsg("开始上传");
-                foreach (var item in chklistBox.CheckedItems)
+                // The checked sites and 是否排除bin are read once, on the UI thread, so the user may
+                // change them while the send runs.
+                List<object> checkedsites = null;
+                bool excludebin = false;
+                Action readChecks = () => { checkedsites = chklistBox.CheckedItems.Cast<object>().ToList(); excludebin = chkBinexcu.Checked; };
+                if (chklistBox.InvokeRequired)
+                    chklistBox.Invoke(readChecks);
+                else
+                    readChecks();
+                foreach (var item in checkedsites)
                 {
                     // The checked item's text is the site name used for both lookups.
                     siteinfo currow = DBLiteBiz.GetSiteByName(item.ToStr());
@@ -184,11 +196,11 @@ namespace Galdalia.PublishWF
                                 excludedirfile.Add(removeitem.excludedir);
                             if (System.IO.Directory.Exists(removeitem.excludedir))
                                 excludedir.Add(removeitem.excludedir);
-                            if (chkBinexcu.Checked)
-                            {
-                                excludedir.Add(wwwroot + "\\bin\\");
-                            }
                         }
+                    }
+                    if (excludebin)
+                    {
+                        excludedir.Add(wwwroot + "\\bin\\");
                     }
                     // The text file holds the temp folder path, and the archive name is appended
                     // to it directly. The path must therefore end with a separator: "D:\temp\" +

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -18,7 +19,7 @@ namespace Galdalia.PublishWF.Tests
         }
 
         /// <summary>A site folder with a bin folder, a logs folder and a secret file, and its database rows.</summary>
-        private static string AddSite(string root, string name, string server)
+        private static string AddSite(string root, string name, string server, bool excludes = true)
         {
             string site = Path.Combine(root, name);
             TestUtil.Write(Path.Combine(site, "index.html"), name);
@@ -30,8 +31,11 @@ namespace Galdalia.PublishWF.Tests
             string msg = "";
             DBLiteBiz db = new DBLiteBiz();
             db.SaveSite(new siteinfo { sitename = name, sitedir = site, targetdir = target, targetbackupdir = Path.Combine(root, name + "-backup"), targetserver = server, compressname = name + ".zip" }, ref msg);
-            db.SaveExclude(new excludedirinfo { sitename = name, excludedir = Path.Combine(site, "logs") }, ref msg);
-            db.SaveExclude(new excludedirinfo { sitename = name, excludedir = Path.Combine(site, "secret.txt") }, ref msg);
+            if (excludes)
+            {
+                db.SaveExclude(new excludedirinfo { sitename = name, excludedir = Path.Combine(site, "logs") }, ref msg);
+                db.SaveExclude(new excludedirinfo { sitename = name, excludedir = Path.Combine(site, "secret.txt") }, ref msg);
+            }
             return target;
         }
 
@@ -75,7 +79,9 @@ namespace Galdalia.PublishWF.Tests
             string root = TestUtil.NewDir();
             string targetA = AddSite(root, "a.site", "127.0.0.1:9000");
             string targetB = AddSite(root, "b.site", "127.0.0.1:9000");
-            TestUtil.IisSites("a.site", "b.site");
+            // 是否排除bin also holds for a site without exclude entries.
+            string targetC = AddSite(root, "c.site", "127.0.0.1:9000", false);
+            TestUtil.IisSites("a.site", "b.site", "c.site");
             ListBox receiverMsg = new ListBox();
             FileServer.Init(receiverMsg);
             try
@@ -83,8 +89,10 @@ namespace Galdalia.PublishWF.Tests
                 FilePublishFm form = CheckAll();
                 TestUtil.Get<CheckBox>(form, "chkBinexcu").Checked = true;
                 TestUtil.Call(form, "SendFile");
+                TestUtil.WaitForMsg(receiverMsg, "站点【c.site】发布成功");
                 TestUtil.WaitForMsg(receiverMsg, "站点【b.site】发布成功");
                 TestUtil.WaitForMsg(receiverMsg, "站点【a.site】发布成功");
+                Assert.False(Directory.Exists(Path.Combine(targetC, "bin")));
 
                 foreach (string target in new[] { targetA, targetB })
                 {
@@ -96,7 +104,7 @@ namespace Galdalia.PublishWF.Tests
                 }
                 Assert.Equal("Started", TestUtil.IisState("a.site"));
                 Assert.Equal("Started", TestUtil.IisState("b.site"));
-                Assert.Equal(2, TestUtil.Items(form.listBoxFileMsg).Count(m => m.Contains("发送文件耗时")));
+                Assert.Equal(3, TestUtil.Items(form.listBoxFileMsg).Count(m => m.Contains("发送文件耗时")));
                 Assert.Equal("已发送100%", TestUtil.Get<Label>(form, "labProgress").Text);
             }
             finally
@@ -127,6 +135,48 @@ namespace Galdalia.PublishWF.Tests
             {
                 FileServer.Exit();
             }
+        }
+
+        [Fact]
+        public void UncheckingASiteDuringTheSendDoesNotStopTheBatch()
+        {
+            string root = TestUtil.NewDir();
+            AddSite(root, "a.site", "127.0.0.1:9000");
+            string targetB = AddSite(root, "b.site", "127.0.0.1:9000");
+            TestUtil.IisSites("a.site", "b.site");
+            ListBox receiverMsg = new ListBox();
+            FileServer.Init(receiverMsg);
+            try
+            {
+                FilePublishFm form = CheckAll();
+                // The user unchecks a.site while its archive is being sent.
+                TestUtil.Get<Label>(form, "labProgress").TextChanged += (s, e) => TestUtil.Get<CheckedListBox>(form, "chklistBox").SetItemChecked(0, false);
+                TestUtil.Call(form, "SendFile");
+                TestUtil.WaitForMsg(receiverMsg, "站点【b.site】发布成功");
+                Assert.Equal("b.site", File.ReadAllText(Path.Combine(targetB, "index.html")));
+            }
+            finally
+            {
+                FileServer.Exit();
+            }
+        }
+
+        [Fact]
+        public void SendFileIsDisabledUntilTheSendEnds()
+        {
+            FilePublishFm form = new FilePublishFm();
+            Assert.NotEqual(IntPtr.Zero, form.Handle);
+            Button send = TestUtil.Get<Button>(form, "btnSendFile");
+            TestUtil.Call(form, "btnSendFile_Click", null, null);
+            Assert.False(send.Enabled);
+            // The send thread's messages and the button's release come through the window's message loop.
+            for (int i = 0; i < 200 && !send.Enabled; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
+            Assert.True(send.Enabled);
+            Assert.Contains(TestUtil.Items(form.listBoxFileMsg), m => m.Contains("开始上传"));
         }
 
         [Fact]
