@@ -17,7 +17,7 @@ namespace Galdalia.PublishWF
         /// can. ServerFm calls this declaration rather than its own.
         /// </summary>
         [DllImport("kernel32.dll", EntryPoint = "SetProcessWorkingSetSize")]
-        public static extern int SetProcessWorkingSetSize(IntPtr process, int minSize, int maxSize);
+        public static extern int SetProcessWorkingSetSize(IntPtr process, IntPtr minSize, IntPtr maxSize);
         public FilePublishFm()
         {
             InitializeComponent();
@@ -111,12 +111,17 @@ namespace Galdalia.PublishWF
 
 
 
+        private System.Windows.Forms.Timer timer1;
+
         /// <summary>
         /// 清除内存占据
         /// </summary>
         public void ClearMemory()
         {
-            System.Windows.Forms.Timer timer1 = new System.Windows.Forms.Timer();
+            // One timer serves every later click of the receiver button.
+            if (timer1 != null)
+                return;
+            timer1 = new System.Windows.Forms.Timer();
             // 5 * 60 * 1000 = 300000 ms, so the timer fires every five minutes.
             timer1.Interval = 5 * 60 * 1000;
             timer1.Enabled = true;
@@ -133,7 +138,7 @@ namespace Galdalia.PublishWF
             // SetProcessWorkingSetSize exists only on NT-based Windows.
             if (Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
-                SetProcessWorkingSetSize(System.Diagnostics.Process.GetCurrentProcess().Handle, -1, -1);
+                SetProcessWorkingSetSize(System.Diagnostics.Process.GetCurrentProcess().Handle, new IntPtr(-1), new IntPtr(-1));
                 AddMsg("清理内存");
             }
         }
@@ -208,10 +213,11 @@ namespace Galdalia.PublishWF
                     string tempfilepath = System.IO.File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "\\Resources\\filetranstemprar.txt");
                     if (!System.IO.Directory.Exists(tempfilepath)) System.IO.Directory.CreateDirectory(tempfilepath);
                     string compressFile = tempfilepath + sitename;//压缩文件、粘贴压缩文件
+                    DateTime startTime = DateTime.Now;
                     FileCommonHelper.CondenseRarOrZip(wwwroot, compressFile, true, "", excludedir, excludedirfile);
                     // 压缩文件到临时目录
 
-                    AddMsg("压缩文件【" + wwwroot + "】耗时" + (DateTime.Now - allstartTime).TotalSeconds.ToStr("N2") + "秒");
+                    AddMsg("压缩文件【" + wwwroot + "】耗时" + (DateTime.Now - startTime).TotalSeconds.ToStr("N2") + "秒");
                     // A site has up to three targets, and blank ones are skipped. Each target is
                     // "host:port", so "host:9000" splits into "host" and port 9000.
                     List<string> targetip = new List<string>();
@@ -231,10 +237,10 @@ namespace Galdalia.PublishWF
                             {
                                 string[] serverip = serverdir.Split(':');
                                 AddMsg("正在发送文件【" + sitename + "】到" + serverdir);
+                                DateTime sendTime = DateTime.Now;
                                 FileClient.SendFile(serverip[0], serverip[1].ToInt2(), currow.sitename, compressFile, listBoxFileMsg, labProgress);
-                                // allstartTime is set once before the loop, so this is the time
-                                // since the whole upload began, not the time for this send.
-                                AddMsg("发送文件耗时" + FileClient.SecondToStr((DateTime.Now - allstartTime).TotalSeconds));
+                                // The time for this one send only.
+                                AddMsg("发送文件耗时" + FileClient.SecondToStr((DateTime.Now - sendTime).TotalSeconds));
                             }
                             else
                             {

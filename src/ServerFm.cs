@@ -14,7 +14,7 @@ namespace Galdalia.PublishWF
         /// This declaration is not used; the timer handler calls the one on FilePublishFm.
         /// </summary>
         [DllImport("kernel32.dll", EntryPoint = "SetProcessWorkingSetSize")]
-        public static extern int SetProcessWorkingSetSize(IntPtr process, int minSize, int maxSize);
+        public static extern int SetProcessWorkingSetSize(IntPtr process, IntPtr minSize, IntPtr maxSize);
         public ServerFm()
         {
             InitializeComponent();
@@ -45,12 +45,17 @@ namespace Galdalia.PublishWF
             ClearMemory();
         }
 
+        private System.Windows.Forms.Timer timer1;
+
         /// <summary>
         /// 清除内存占据
         /// </summary>
         public void ClearMemory()
         {
-            System.Windows.Forms.Timer timer1 = new System.Windows.Forms.Timer();
+            // One timer serves every later click of the receiver button.
+            if (timer1 != null)
+                return;
+            timer1 = new System.Windows.Forms.Timer();
             // 5 * 60 * 1000 = 300000 ms, which is five minutes.
             timer1.Interval = 5 * 60 * 1000;
             timer1.Enabled = true;
@@ -65,7 +70,7 @@ namespace Galdalia.PublishWF
             GC.WaitForPendingFinalizers();
             if (Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
-                FilePublishFm.SetProcessWorkingSetSize(System.Diagnostics.Process.GetCurrentProcess().Handle, -1, -1); AddMsg("清理内存");
+                FilePublishFm.SetProcessWorkingSetSize(System.Diagnostics.Process.GetCurrentProcess().Handle, new IntPtr(-1), new IntPtr(-1)); AddMsg("清理内存");
             }
         }
 
