@@ -171,7 +171,6 @@ namespace Galdalia.PublishWF
             {
                 DBLiteBiz DBLiteBiz = new DBLiteBiz();
                 List<string> headkeys = new List<string>();
-                DateTime allstartTime = DateTime.Now;
                 AddMsg("开始上传");
                 // The checked sites and 是否排除bin are read once, on the UI thread, so the user may
                 // change them while the send runs.

@@ -88,6 +88,8 @@ namespace Galdalia.PublishWF.Tests
             {
                 FilePublishFm form = CheckAll();
                 TestUtil.Get<CheckBox>(form, "chkBinexcu").Checked = true;
+                // The user unchecks a.site while its archive is being sent; the batch goes on.
+                TestUtil.Get<Label>(form, "labProgress").TextChanged += (s, e) => TestUtil.Get<CheckedListBox>(form, "chklistBox").SetItemChecked(0, false);
                 TestUtil.Call(form, "SendFile");
                 TestUtil.WaitForMsg(receiverMsg, "站点【c.site】发布成功");
                 TestUtil.WaitForMsg(receiverMsg, "站点【b.site】发布成功");
@@ -129,30 +131,6 @@ namespace Galdalia.PublishWF.Tests
                 TestUtil.WaitForMsg(receiverMsg, "站点【b.site】发布成功");
 
                 Assert.Contains(TestUtil.Items(form.listBoxFileMsg), m => m.Contains("发送到127.0.0.1:1失败"));
-                Assert.Equal("b.site", File.ReadAllText(Path.Combine(targetB, "index.html")));
-            }
-            finally
-            {
-                FileServer.Exit();
-            }
-        }
-
-        [Fact]
-        public void UncheckingASiteDuringTheSendDoesNotStopTheBatch()
-        {
-            string root = TestUtil.NewDir();
-            AddSite(root, "a.site", "127.0.0.1:9000");
-            string targetB = AddSite(root, "b.site", "127.0.0.1:9000");
-            TestUtil.IisSites("a.site", "b.site");
-            ListBox receiverMsg = new ListBox();
-            FileServer.Init(receiverMsg);
-            try
-            {
-                FilePublishFm form = CheckAll();
-                // The user unchecks a.site while its archive is being sent.
-                TestUtil.Get<Label>(form, "labProgress").TextChanged += (s, e) => TestUtil.Get<CheckedListBox>(form, "chklistBox").SetItemChecked(0, false);
-                TestUtil.Call(form, "SendFile");
-                TestUtil.WaitForMsg(receiverMsg, "站点【b.site】发布成功");
                 Assert.Equal("b.site", File.ReadAllText(Path.Combine(targetB, "index.html")));
             }
             finally
