@@ -1,6 +1,5 @@
 using Galdalia.PublishWF.Biz;
 using Galdalia.PublishWF.Common;
-using Extensions = Galdalia.PublishWF.Common.Extensions;
 using Microsoft.Web.Administration;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -65,7 +64,7 @@ namespace Galdalia.PublishWF
                 // Each checked entry has the form "id:siteName:======>path:压缩文件名compressName", so
                 // index 1 is the site name; a site name or id containing ':' shifts the fields and
                 // sends the wrong name to the service.
-                string[] strsitearr = Extensions.ToStr(item, "").Split(':');
+                string[] strsitearr = item.ToStr().Split(':');
                 string sitename = strsitearr[1];
                 string strResult = HttpSiteHelper.DoGet("site/GetPublicFileDir", $"sitename={sitename}", 500000);
                 // A blank reply (the service failed or no longer knows the site) or an unparsable
@@ -125,9 +124,9 @@ namespace Galdalia.PublishWF
                         var _now = DateTime.Now;
                         this.AddMsg("正在发送文件【" + compressfilename + "】到" + x.ServerIP);
                         //发送文件
-                        string[] strTcpClient = x.ServerIP.Split(Convert.ToChar(":"));
+                        string[] strTcpClient = x.ServerIP.Split(':');
                         //发送文件
-                        FileClient.SendFile(strTcpClient[0], Extensions.ToInt2(strTcpClient[1]), x.No, sendfilepath, this.listBoxFileMsg, this.labProgress);
+                        FileClient.SendFile(strTcpClient[0], strTcpClient[1].ToInt2(), x.No, sendfilepath, this.listBoxFileMsg, this.labProgress);
                         // The elapsed time covers only this one server's send, because _now is
                         // taken again for each target.
                         this.AddMsg("发送文件耗时" + FileClient.SecondToStr((DateTime.Now - _now).TotalSeconds));
@@ -150,9 +149,9 @@ namespace Galdalia.PublishWF
                 this.AddMsg("开始上传");
                 foreach (var item in this.chklistBox.CheckedItems)
                 {
-                    siteinfo site = db.GetSiteByName(Extensions.ToStr(item, ""));
+                    siteinfo site = db.GetSiteByName(item.ToStr());
                     //排除文件夹
-                    List<excludedirinfo> listexcludedir = db.GetExcludeData(Extensions.ToStr(item, ""));
+                    List<excludedirinfo> listexcludedir = db.GetExcludeData(item.ToStr());
                     List<string> excludDir = new List<string>();
                     List<string> excludFile = new List<string>();
                     var comrarfilename = site.compressname;
@@ -176,7 +175,7 @@ namespace Galdalia.PublishWF
                     FileCommonHelper.CondenseRarOrZip(comrarfilepath, sendfilepath, true, "", excludDir, excludFile);
                     // ft1 is taken once before the loop, so for the second and later sites this
                     // time includes all earlier sites as well.
-                    this.AddMsg("压缩文件【" + comrarfilepath + "】耗时" + Extensions.ToStr((DateTime.Now - ft1).TotalSeconds, "N2") + "秒");
+                    this.AddMsg("压缩文件【" + comrarfilepath + "】耗时" + (DateTime.Now - ft1).TotalSeconds.ToStr("N2") + "秒");
                     //组装发布到的服务器地址
                     List<string> listfileTransip = new List<string>();
                     if (!string.IsNullOrWhiteSpace(site.targetserver)) listfileTransip.Add(site.targetserver);
