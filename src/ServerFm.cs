@@ -64,13 +64,15 @@ namespace Galdalia.PublishWF
 
 
         public void timer1EventProcessor(Object source, EventArgs e)
-        {            GC.Collect();
+        {
+            GC.Collect();
             // Finalizers finish before the working set is trimmed, so the memory they free is
             // included.
             GC.WaitForPendingFinalizers();
             if (Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
-                FilePublishFm.SetProcessWorkingSetSize(System.Diagnostics.Process.GetCurrentProcess().Handle, new IntPtr(-1), new IntPtr(-1)); AddMsg("清理内存");
+                FilePublishFm.SetProcessWorkingSetSize(System.Diagnostics.Process.GetCurrentProcess().Handle, new IntPtr(-1), new IntPtr(-1));
+                AddMsg("清理内存");
             }
         }
 
