@@ -43,15 +43,6 @@ namespace Microsoft.Web.Administration
             this.name = name;
         }
 
-        public ObjectState State
-        {
-            get
-            {
-                string line = Lines().First(l => l.StartsWith(name + "="));
-                return (ObjectState)Enum.Parse(typeof(ObjectState), line.Substring(name.Length + 1).Trim());
-            }
-        }
-
         public void Start()
         {
             SetState(ObjectState.Started);

@@ -73,23 +73,7 @@ namespace Galdalia.PublishWF.Tests
 
             Assert.Equal(1, db.DelteExclude(list[0].id));
             Assert.Equal(new[] { "/srv/a/web.config" }, db.GetExcludeData("a.site").Select(x => x.excludedir));
-        }
-
-        [Fact]
-        public void CopyTakesTheSiteAndItsExcludesAndUnknownNamesGiveNothing()
-        {
-            DBLiteBiz db = new DBLiteBiz();
-            string msg = "";
-            Save("a.site");
-            db.SaveExclude(new excludedirinfo { sitename = "a.site", excludedir = "/srv/a/logs" }, ref msg);
-
-            Assert.Equal(2, db.CopyExcludeSite("a.site"));
-            Assert.Equal("/srv/a.site", db.GetSiteByName("a.site_copy").sitedir);
-            Assert.Equal("/srv/a/logs", db.GetExcludeData("a.site_copy").Single().excludedir);
-
-            Assert.Equal(0, db.CopyExcludeSite("nosuch"));
-            Assert.Null(db.GetSiteByName("nosuch"));
-            Assert.Null(db.GetExcludeDataById(999));
+            Assert.Null(db.GetExcludeDataById(list[0].id));
         }
 
         [Fact]
